@@ -67,10 +67,9 @@ public class keypresses : MonoBehaviour
             anim.SetBool("isStarted", true);
         }
 
-        // dance2 never becomes true, so this sets "swing2" on every frame after 36.25 seconds.
         if (!dance2 && timer > 36.25)
         {
-            started = true;
+            dance2 = true;
             anim.SetBool("swing2", true);
         }
 

@@ -34,19 +34,19 @@ public class keypresses : MonoBehaviour
             GameObject go;
             if (shapetable[i] == 1)
             {
-                go = Instantiate(triangle, transform) as GameObject;
+                go = Instantiate(triangle, transform);
             }
             else if (shapetable[i] == 2)
             {
-                go = Instantiate(square, transform) as GameObject;
+                go = Instantiate(square, transform);
             }
             else if (shapetable[i] == 3)
             {
-                go = Instantiate(star, transform) as GameObject;
+                go = Instantiate(star, transform);
             }
             else
             {
-                go = Instantiate(hexagon, transform) as GameObject;
+                go = Instantiate(hexagon, transform);
             }
             go.transform.SetParent(transform);
             

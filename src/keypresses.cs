@@ -25,7 +25,6 @@ public class keypresses : MonoBehaviour
         float[] timetable = { 650f, 1700f, 2900f, 3900f, 4800f, 7300f, 7600f, 7900f, 8500f, 8800f, 9100f, 9500f, 9800f, 10100f, 10500f, 10800f, 11100f, 11400f };
         // Shape codes: 1 triangle, 2 square, 3 star, anything else hexagon.
         float[] shapetable = { 1f, 2f, 1f, 2f, 1f, 1f, 1f, 1f, 2f, 2f, 2f, 1f, 1f, 1f, 2f, 2f, 2f, 2f };
-        RectTransform rt2 = this.GetComponent<RectTransform>();
         // Both tables must be the same length; a longer shapetable is ignored, a shorter one
         // throws.
         for (int i = 0; i < timetable.Length; i++)

@@ -23,7 +23,6 @@ public class keypresses_shame : MonoBehaviour
         float[] timetable = { 500f, 1000f, 1500f, 2000f, 2500f, 3000f, 3500f, 4000f, 4500f, 5000f, 5500f, 6000f, 6500f, 7000f, 7500f, 8000f, 8500f, 9000f };
         // This pattern uses all four shape codes, including 3 for star and 4 for hexagon.
         float[] shapetable = { 4f, 2f, 3f, 1f, 3f, 2f, 1f, 1f, 4f, 2f, 2f, 1f, 3f, 2f, 2f, 3f, 1f, 2f};
-        RectTransform rt2 = this.GetComponent<RectTransform>();
         // Both tables must be the same length; a shorter shapetable throws an index error.
         for (int i = 0; i < timetable.Length; i++)
         {
